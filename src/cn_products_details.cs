@@ -229,11 +229,11 @@ public partial class cn_products_details : System.Web.UI.Page
             }
             if (Convert.ToBoolean(dt.Rows[0]["para_5"]))
             {
-                para_img12 = "<img src='images/pro_view_6.gif' alt=" + dt.Rows[0]["para_05"].ToString() + "  />";
+                para_img12 = "<img src='images/pro_view_12.gif' alt=" + dt.Rows[0]["para_05"].ToString() + "  />";
             }
             else
             {
-                para_img12 = "<img src='images/pro_view_6.gif' alt='不支持手写'  style='filter:Gray;' />";
+                para_img12 = "<img src='images/pro_view_12.gif' alt='不支持手写'  style='filter:Gray;' />";
             }
 
             pic += "<TD id=original_image onmouseover=displayImage('original_image') class=border_2  width=20%><TABLE cellSpacing=0 cellPadding=1 border=0><TR><TD><A  href='pic.aspx?pid=" + dt.Rows[0]["proid"].ToString() + "' target=_blank" + "><IMG height=35  src='../../uploadfile/product/" + dt.Rows[0]["propic2"].ToString() + "' width=35 border=0></A></TD></TR></TABLE></TD>";
