@@ -22,12 +22,20 @@ public class access
         Match m = Regex.Match(sql, @"^\s*select\s+top\s+(\d+)\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         return m.Success ? "select " + m.Groups[2].Value + " limit " + m.Groups[1].Value : sql;
     }
-    public static DataSet GreatDs(string sql)
+    /// <summary>
+    /// values 依次代入 sql 中的 ?
+    /// </summary>
+    public static DataSet GreatDs(string sql, params object[] values)
     {
         DataSet ds = new DataSet();
         using (SqliteConnection conn = Open())
         {
-            new SqliteDataAdapter(ToSqlite(sql), conn).Fill(ds);
+            SqliteDataAdapter da = new SqliteDataAdapter(ToSqlite(sql), conn);
+            foreach (object value in values)
+            {
+                da.SelectCommand.Parameters.Add(new SqliteParameter { Value = value });
+            }
+            da.Fill(ds);
         }
         return ds;
     }

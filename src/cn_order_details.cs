@@ -72,8 +72,8 @@ public partial class cn_order_details : System.Web.UI.Page
             }
         }
 
-        string sql = "select orderid,ordercode,pay,ship,cname,states,tel,phone,post,address,email,content,cname1,cardprice,scoreprice,cardid,orderscore,tel1,phone1,post1,address1,content1,email1,ordertime from DB_Order where orderid=" + ToId(Request.QueryString["oid"]) + "";
-        DataTable dt = access.GreatDs(sql).Tables[0];
+        string sql = "select orderid,ordercode,pay,ship,cname,states,tel,phone,post,address,email,content,cname1,cardprice,scoreprice,cardid,orderscore,tel1,phone1,post1,address1,content1,email1,ordertime from DB_Order where orderid=" + ToId(Request.QueryString["oid"]) + " and orderid in (select orderid from DB_Car where temp=? or memberid=?)";
+        DataTable dt = access.GreatDs(sql, re.ReadCookie("tempno"), Session["memberid"]).Tables[0];
         if (dt.Rows.Count > 0)
         {
             ocode = dt.Rows[0]["ordercode"].ToString();
@@ -151,7 +151,7 @@ public partial class cn_order_details : System.Web.UI.Page
             {
                 foreach (DataRow drcr in dtcr.Rows)
                 {
-                    sumprice = Convert.ToString(Convert.ToInt32(sumprice) + Convert.ToInt32(drcr["sumprice"]));
+                    sumprice = Convert.ToString(Convert.ToDecimal(sumprice) + Convert.ToDecimal(drcr["sumprice"]));
                     carmsg += "<tr bgcolor='#ffffff'>";
                     carmsg = carmsg + "<td width='50%' align='left' bgcolor='#ffffff'>";
                     carmsg = carmsg + "<a href='products_details.aspx?tid=" + drcr["typeid"].ToString() + "&pid=" + drcr["proid"].ToString() + "' target=_blank><img src='../uploadfile/product/" + drcr["propic2"].ToString() + "' align='middle' border='0' /></a> ";
@@ -164,7 +164,7 @@ public partial class cn_order_details : System.Web.UI.Page
                
             }
             //总计
-            totalprice = Convert.ToString(Convert.ToInt32(sumprice) + Convert.ToInt32(payprice) + Convert.ToInt32(shiprice) - Convert.ToInt32(cardprice) - Convert.ToInt32(scoreprice));
+            totalprice = Convert.ToString(Convert.ToDecimal(sumprice) + Convert.ToDecimal(payprice) + Convert.ToDecimal(shiprice) - Convert.ToDecimal(cardprice) - Convert.ToDecimal(scoreprice));
         }
         else
         {

@@ -266,9 +266,12 @@ public partial class cn_products_details : System.Web.UI.Page
         DataTable dt;
         if (re.ReadCookie("tempno")==null || re.ReadCookie("tempno")=="")
         {
-            access.DoSql("update DB_Temp set tempid=tempid+1");
-            sql = "select tempid from DB_Temp";
-            dt = access.GreatDs(sql).Tables[0];
+            lock (typeof(cn_products_details))
+            {
+                access.DoSql("update DB_Temp set tempid=tempid+1");
+                sql = "select tempid from DB_Temp";
+                dt = access.GreatDs(sql).Tables[0];
+            }
             re.WriteCookie("tempno", dt.Rows[0][0].ToString(), 360);
         }
 
@@ -284,8 +287,8 @@ public partial class cn_products_details : System.Web.UI.Page
         }
         if (Request.Form["optype"].ToString() == "1")
         {    
-            string sqls = "select * from DB_Spe where speid="+ToId(Request.Form["price"])+"";
-            DataTable dts = access.GreatDs(sqls).Tables[0];
+            string sqls = "select * from DB_Spe where speid="+ToId(Request.Form["price"])+" and proid=?";
+            DataTable dts = access.GreatDs(sqls, ToId(Request.Form["pid"])).Tables[0];
             if (dts.Rows.Count > 0)
             {
                 onum = dts.Rows[0]["speid"].ToString();
@@ -297,11 +300,11 @@ public partial class cn_products_details : System.Web.UI.Page
         {
             price = ToNumber(Convert.ToString(dtpro.Rows[0]["proprice1"], CultureInfo.InvariantCulture));
         }
-        sqltemp = "select top 1 carid,pronum,price,score from DB_Car where productid=" + ToId(Request.Form["pid"].ToString()) + " and temp=" + ToId(re.ReadCookie("tempno")) + " and flag=false";
-        dt = access.GreatDs(sqltemp).Tables[0];
+        sqltemp = "select top 1 carid,pronum,price,score from DB_Car where productid=" + ToId(Request.Form["pid"].ToString()) + " and temp=" + ToId(re.ReadCookie("tempno")) + " and flag=false and spe=?";
+        dt = access.GreatDs(sqltemp, onum).Tables[0];
         if (dt.Rows.Count > 0)
         {
-            sql = "update DB_Car set pronum=pronum+1,sumprice="+Convert.ToString((Convert.ToInt32(dt.Rows[0]["pronum"]) + 1) * Convert.ToInt32(dt.Rows[0]["price"]))+",sumscore="+Convert.ToString((Convert.ToInt32(dt.Rows[0]["pronum"]) + 1) * Convert.ToInt32(dt.Rows[0]["score"]))+" where carid="+dt.Rows[0]["carid"].ToString()+"";
+            sql = "update DB_Car set pronum=pronum+1,sumprice="+Convert.ToString((Convert.ToInt32(dt.Rows[0]["pronum"]) + 1) * Convert.ToDecimal(dt.Rows[0]["price"]), CultureInfo.InvariantCulture)+",sumscore="+Convert.ToString((Convert.ToInt32(dt.Rows[0]["pronum"]) + 1) * Convert.ToInt32(dt.Rows[0]["score"]))+" where carid="+dt.Rows[0]["carid"].ToString()+"";
         }
         else
         {

@@ -7,7 +7,7 @@ insert into DB_Temp values (0);
 
 create table DB_Shoppro (
   proid integer primary key, proname text, procode text, propinpai int not null default 0, typeid int not null default 0,
-  procontent text, procontenten text, prokey text, promark text, proprice1 int not null default 0, proscore1 int not null default 0,
+  procontent text, procontenten text, prokey text, promark text, proprice1 decimal not null default 0, proscore1 int not null default 0,
   propic1 text, propic2 text, clicks int not null default 0,
   parameter_3 int not null default 0, parameter_4 int not null default 0, parameter_5 int not null default 0,
   parameter_6 int not null default 0, parameter_7 int not null default 0,
@@ -18,7 +18,7 @@ create table DB_Shoppro (
   protype int not null default 0, visible boolean not null default 0, proisshow boolean not null default 0,
   languages int not null default 0, proorder int not null default 0);
 
-create table DB_Spe (speid integer primary key, proid int not null default 0, spename text, speprice int not null default 0);
+create table DB_Spe (speid integer primary key, proid int not null default 0, spename text, speprice decimal not null default 0);
 
 create table DB_Shuxinvalue (shuxinvalueid integer primary key, shuxinname text);
 
@@ -27,7 +27,7 @@ create table DB_Shoppic (picid integer primary key, proid int not null default 0
 create table DB_Car (
   carid integer primary key, productid int not null default 0, memberid int not null default 0, orderid int not null default 0,
   pronum int not null default 0, state boolean not null default 0, flag boolean not null default 0,
-  price int not null default 0, sumprice int not null default 0, contents text, types int not null default 0,
+  price decimal not null default 0, sumprice decimal not null default 0, contents text, types int not null default 0,
   temp int not null default 0, spe int not null default 0, score int not null default 0, sumscore int not null default 0);
 
 create table DB_Member (memberid integer primary key, membername text);
@@ -35,15 +35,15 @@ create table DB_Member (memberid integer primary key, membername text);
 create table DB_Order (
   orderid integer primary key, ordercode text, ordertime datetime, states int not null default 0,
   pay int not null default 0, ship int not null default 0, cardid int not null default 0,
-  cardprice int not null default 0, scoreprice int not null default 0, orderscore int not null default 0,
+  cardprice decimal not null default 0, scoreprice decimal not null default 0, orderscore int not null default 0,
   cname text, tel text, phone text, post text, address text, email text, content text,
   cname1 text, tel1 text, phone1 text, post1 text, address1 text, email1 text, content1 text);
 
 create table DB_Card (cardid integer primary key, cardcode text);
 
-create table DB_Pay (payid integer primary key, payname text, pay int not null default 0, paycontent text);
+create table DB_Pay (payid integer primary key, payname text, pay decimal not null default 0, paycontent text);
 
-create table DB_Shipping (shippingid integer primary key, shippingname text, shippingcontent text, shippingpay int not null default 0);
+create table DB_Shipping (shippingid integer primary key, shippingname text, shippingcontent text, shippingpay decimal not null default 0);
 
 create table DB_Newsclass (classid integer primary key, classname text);
 
