@@ -113,7 +113,7 @@ public partial class cn_products_details : System.Web.UI.Page
             promark = dt.Rows[0]["promark"].ToString();
             prokey = dt.Rows[0]["prokey"].ToString();
             procontenten = dt.Rows[0]["procontenten"].ToString();
-            pproscore = dt.Rows[0]["proscore1"].ToString(); ;
+            pproscore = dt.Rows[0]["proscore1"].ToString();
 
             string sqls = "select speid,spename,speprice from DB_Spe where proid=" + dt.Rows[0]["proid"].ToString() + "";
             DataTable dts = access.GreatDs(sqls).Tables[0];
