@@ -309,7 +309,7 @@ public partial class cn_products_details : System.Web.UI.Page
         else
         {
             sql = "insert into DB_Car (productid,memberid,pronum,state,flag,price,contents,types,temp,sumprice,spe,score,sumscore) "+
-                  "values ("+ToId(Request.Form["pid"].ToString())+",0,1,false,false,"+price.ToString()+",'"+pname.Replace("'", "''")+"',"+onum+","+ToId(re.ReadCookie("tempno"))+","+price.ToString()+","+onum+","+score+","+score+")";
+                  "values ("+ToId(Request.Form["pid"].ToString())+",0,1,false,false,"+price+",'"+pname.Replace("'", "''")+"',"+onum+","+ToId(re.ReadCookie("tempno"))+","+price+","+onum+","+score+","+score+")";
         }
         access.DoSql(sql);
         Response.Write("<script language='javascript'>window.location.href='account.aspx';</script>");
